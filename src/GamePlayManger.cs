@@ -426,6 +426,10 @@ public class GamePlayManger : MonoBehaviour {
 
 	void UnlocklLevelScene1()
 	{
+		for (int n = 2; n <= 10; n++) {
+			if (PlayerPrefs.GetInt("UnlockLevel" + n) != n)
+				SceneLevel1Btn[n - 1].GetComponent<Button>().interactable = false;
+		}
 	}
 	
 	void UnlocklLevelScene2()

@@ -9,9 +9,13 @@ public class LoadLevelOnClick : MonoBehaviour {
 
     public void onclick()
     {
-        // Sent only to this object's components; without a LoadNextLevel receiver Unity logs an
-        // error.
+        // Sent only to this object's components; LoadNextLevel below receives it.
         gameObject.SendMessage("LoadNextLevel");
+    }
+
+    void LoadNextLevel()
+    {
+        Application.LoadLevel(Application.loadedLevel + 1);
     }
 
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class AttackScript : MonoBehaviour {
+public class AttackScriptes : MonoBehaviour {
 	/// <summary>
 	/// Static, so all instances share it, and each Update overwrites it.
 	/// </summary>

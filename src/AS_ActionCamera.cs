@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class AS_ActionCamera : bl_MouseLook {
+}
