@@ -44,7 +44,7 @@ namespace UnityEngine
 		{
 			hitInfo = new RaycastHit { distance = float.MaxValue };
 			Vector3 d = direction.normalized;
-			foreach (Collider c in Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()))
+			foreach (Collider c in Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()))
 			{
 				Vector3 toCenter = c.transform.position - origin;
 				float along = Vector3.Dot(toCenter, d), aside = Vector3.Dot(toCenter, toCenter) - along * along;
