@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -33,4 +34,26 @@ public abstract class Play
 	}
 
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
+	protected static Transform Player { get { return GameObject.FindWithTag("Player").transform; } }
+	protected static Slider Health { get { return Find("Health").GetComponent<Slider>(); } }
+
+	// From the menu into a level, unlocked for the test.
+	protected static void StartLevel(int level)
+	{
+		PlayerPrefs.SetInt("UnlockLevel" + level, level);
+		Run("click Play", "click L" + level, "click Start", "wait 0.1");
+	}
+
+	// Level n's zone lies 10 units ahead of its spawn point and its zombies to the right of it.
+	protected static string WalkToZoneAndFaceZombies()
+	{
+		return Run("axis Vertical 1", "wait 1.6", "axis Vertical 0", "axis Mouse X 6", "axis Mouse X 0");
+	}
+
+	// Runs single frames until the condition holds, for at most the given seconds.
+	protected static void WaitUntil(Func<bool> condition, float seconds)
+	{
+		for (int i = 0; i < seconds * 30 && !condition(); i++)
+			Engine.Tick();
+	}
 }
