@@ -12,6 +12,7 @@ public static class Scenes
 		if (parent != null)
 			o.transform.parent = parent.transform;
 		o.transform.localPosition = new Vector3(x, 0, z);
+		o.transform.localRotation = Quaternion.identity;
 		return o;
 	}
 
