@@ -1,7 +1,6 @@
 // Stand-in for Unity's physics (every collider is a sphere; the ground is the plane y = 0), animation and audio:
 // only what src/ and the example use. Nothing is drawn or heard.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -44,7 +43,7 @@ namespace UnityEngine
 		{
 			hitInfo = new RaycastHit { distance = float.MaxValue };
 			Vector3 d = direction.normalized;
-			foreach (Collider c in Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()))
+			foreach (Collider c in Engine.Behaviours<Collider>())
 			{
 				Vector3 toCenter = c.transform.position - origin;
 				float along = Vector3.Dot(toCenter, d), aside = Vector3.Dot(toCenter, toCenter) - along * along;
