@@ -22,6 +22,8 @@ public class AttackScriptes : MonoBehaviour {
 	private float rayLenght = 4;
 	
 	private Direction dir;
+	private IEnumerator starts;
+	private IEnumerator walk;
 	
 	public float PlayerDistanceY;
 	private float ZombiDistancey;
@@ -44,14 +46,14 @@ public class AttackScriptes : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Polls every 0.7 s and restarts itself while Idle; the ray check below runs on every pass.
+	/// Polls every 0.7 s and restarts itself while Idle; a hit stops the pass it started.
 	/// </summary>
 	IEnumerator Starts()
 	{
 		yield return new WaitForSeconds (0.7f);
 		if (dir == Direction.Idle) {
 			anim.Play ("idlebreak");
-			StartCoroutine(Starts());
+			StartCoroutine(starts = Starts());
 		}
 			
 			// Casts along world left, not the facing; a "Cube" hit within 4 units starts the
@@ -61,7 +63,7 @@ public class AttackScriptes : MonoBehaviour {
 			if (Physics.Raycast (RayPoint, out hit, rayLenght)) {
 				if (hit.collider.tag == "Cube") {
 					raycast = false;
-					StopCoroutine (Starts ());
+					StopCoroutine (starts);
 					StartCoroutine (WalkforAttack ());
 					dir = Direction.FollowForAttack;
 				}
@@ -71,7 +73,7 @@ public class AttackScriptes : MonoBehaviour {
 				// 1 unit higher.
 				if (DistantcePlyr < 12 && PlayerZombiYvalue > 1) {
 					raycast = false;
-					StopCoroutine (Starts ());
+					StopCoroutine (starts);
 					StartCoroutine (WalkforAttack ());
 					dir = Direction.FollowForAttack;
 				}
@@ -80,22 +82,21 @@ public class AttackScriptes : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Reruns every 0.5 s, so each pass moves just one frame's step, e.g. 1.5 * 0.016 = 0.024
-	/// units.
+	/// Reruns every frame, so each pass moves one frame's step.
 	/// </summary>
 	IEnumerator WalkforAttack()
 	{
-		yield return new WaitForSeconds (0.5F);
+		yield return null;
 		if (DistantcePlyr > 2 || dir ==Direction.FollowForAttack) {
 			
 			LookAt ();
 			RunForAttack ();
 			Running = true;
-			StartCoroutine (WalkforAttack ());
+			StartCoroutine (walk = WalkforAttack ());
 		}
 		if (DistantcePlyr < 1.5f) {
 			Running = false;
-			StopCoroutine (WalkforAttack ());
+			StopCoroutine (walk);
 			StartCoroutine (Attack ());
 			dir = Direction.Attack;
 			

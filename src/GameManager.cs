@@ -32,6 +32,7 @@ public class GameManager : MonoBehaviour {
 	public AdmobVNTIS_Interstitial admobInter;
 	
 	int addHide=1;
+	bool completed;
 	
 	
 	void Start () {	
@@ -277,8 +278,9 @@ public class GameManager : MonoBehaviour {
 	
 	void LevelCompleted()//levelCompleted
 	{			
-		if(GameTime>0 &&EnemysCount>=TotalEnemys )
-		{	StartCoroutine(LevelCompletes());
+		if(GameTime>0 &&EnemysCount>=TotalEnemys && !completed)
+		{	completed=true;
+			StartCoroutine(LevelCompletes());
 		
 		 //unlocklevel
 			if(PlayerPrefs.GetInt("SceneLevel1")==1)

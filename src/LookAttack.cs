@@ -64,9 +64,12 @@ public class LookAttack : MonoBehaviour {
             }
 
         }
+        else
+        {
+            fire = false;
+        }
 
-        // fire is never set back to false, so idle only plays until the target first comes in
-        // range.
+        // Idle plays while the target is out of range.
         if (fire == false)
         {
             anims.Play("Idle_Rifle");

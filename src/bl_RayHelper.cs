@@ -19,6 +19,12 @@ public class bl_RayHelper : MonoBehaviour {
         Debug.DrawRay(transform.position, fwd, Color.green);
         if (Physics.Raycast(this.transform.position, fwd, out hit, DistanceCheck))
         {
+            // A label shown for another object is hidden once the ray has left that object.
+            if (cacheHud != null && cacheHud != hit.transform.GetComponent<bl_Hud>())
+            {
+                cacheHud.Hide();
+                cacheHud = null;
+            }
             // Only labels whose HudInfo allows dynamic showing are shown and cached, so the last
             // one can be hidden later.
             if (hit.transform.GetComponent<bl_Hud>() != null && hit.transform.GetComponent<bl_Hud>().HudInfo.ShowDynamically)

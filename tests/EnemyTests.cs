@@ -43,15 +43,21 @@ public class EnemyTests : Play
 		StartLevel(1);
 		WalkToZoneAndFaceZombies();
 		Animation zombie = Zombies(1)[0].GetComponent<Animation>();
+		AttackScriptes attack = zombie.GetComponent<AttackScriptes>();
 		float start = Vector3.Distance(zombie.transform.position, Player.position);
 		WaitUntil(() => zombie.IsPlaying("walk1"), 2);
 		Assert.True(zombie.IsPlaying("walk1"));
-		WaitUntil(() => zombie.IsPlaying("attack1"), 15);
+		Run("wait 0.8");
+		Assert.Equal(1, Coroutines(attack));
+		WaitUntil(() => zombie.IsPlaying("attack1"), 1);
 		Assert.True(zombie.IsPlaying("attack1"));
 		Assert.True(Vector3.Distance(zombie.transform.position, Player.position) < start);
+		Run("wait 1");
+		Assert.Equal(1, Coroutines(attack));
 		Run("axis Vertical -1", "wait 0.5", "axis Vertical 0");
 		WaitUntil(() => zombie.IsPlaying("walk1"), 2);
 		Assert.True(zombie.IsPlaying("walk1"));
+		Assert.Equal(1, Coroutines(attack));
 	}
 
 	[Fact]
@@ -99,7 +105,8 @@ public class EnemyTests : Play
 		Run("wait 3");
 		Assert.Equal(health, Health.value);
 
-		Run("axis Vertical -1", "wait 0.6", "axis Vertical 0");
+		// Aside, out of the reach of the zombies its walk woke, then out of the building's cover.
+		Run("axis Horizontal -1", "wait 0.4", "axis Horizontal 0", "axis Vertical -1", "wait 0.6", "axis Vertical 0");
 		WaitUntil(() => Bullets() > 0, 2);
 		Transform bullet = Find("EnemyBullet(Clone)").transform;
 		Vector3 from = bullet.position;

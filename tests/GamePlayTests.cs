@@ -103,10 +103,13 @@ public class GamePlayTests : Play
 		Assert.Equal(2, PlayerPrefs.GetInt("UnlockLevel2"));
 		Run("wait 1");
 		Assert.Null(Find("CompletePanel"));
+		GameManager manager = Find("GameManagr").GetComponent<GameManager>();
+		Assert.Equal(1, Coroutines(manager));
 		string output = Run("wait 0.1", "wait 3");
 		Assert.NotNull(Find("CompletePanel"));
 		Assert.Equal(1, Ads(output));
 		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(0, Coroutines(manager));
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -49,6 +50,9 @@ public abstract class Play
 	{
 		return Run("axis Vertical 1", "wait 1.6", "axis Vertical 0", "axis Mouse X 6", "axis Mouse X 0");
 	}
+
+	// Coroutines the behaviour has waiting in the engine stand-in.
+	protected static int Coroutines(MonoBehaviour owner) { return Engine.routines.Count(r => r.owner == owner); }
 
 	// Runs single frames until the condition holds, for at most the given seconds.
 	protected static void WaitUntil(Func<bool> condition, float seconds)
