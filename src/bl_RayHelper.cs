@@ -20,7 +20,7 @@ public class bl_RayHelper : MonoBehaviour {
         if (Physics.Raycast(this.transform.position, fwd, out hit, DistanceCheck))
         {
             // A label shown for another object is hidden once the ray has left that object.
-            if (cacheHud != null && cacheHud != hit.transform.GetComponent<bl_Hud>())
+            if (cacheHud != null && cacheHud.transform != hit.transform)
             {
                 cacheHud.Hide();
                 cacheHud = null;
