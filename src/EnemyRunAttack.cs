@@ -138,10 +138,10 @@ void RayCastActive()//playershottingfollow
 		float Xvalue=GetRotation.transform.eulerAngles.x;
 		float Zvalue =GetRotation.transform.eulerAngles.z;
 		
-		GameObject BulletAfterFire=Instantiate(BulletPrefab,BulletSpawn.transform.position,Quaternion.Euler(Xvalue,Yvalue,Zvalue))as GameObject;
+		GameObject BulletAfterFire=Instantiate(BulletPrefab,BulletSpawn.transform.position,Quaternion.Euler(Xvalue,Yvalue,Zvalue));
 		Destroy(BulletAfterFire,2f);
 		
-		GameObject SparkEffect=Instantiate(BulletEffect,ParticaleEfetPoint.transform.position,Quaternion.Euler(Xvalue,Yvalue,Zvalue))as GameObject;
+		GameObject SparkEffect=Instantiate(BulletEffect,ParticaleEfetPoint.transform.position,Quaternion.Euler(Xvalue,Yvalue,Zvalue));
 		Destroy(SparkEffect,1f);
 		}
 				
@@ -250,10 +250,10 @@ void RayCastActive()//playershottingfollow
 		float Zvalue =GetRotation.transform.eulerAngles.z;
 		
 		
-		GameObject BulletAfterFire=Instantiate(BulletPrefab,BulletSpawn.transform.position,Quaternion.Euler(Xvalue,Yvalue,Zvalue))as GameObject;
+		GameObject BulletAfterFire=Instantiate(BulletPrefab,BulletSpawn.transform.position,Quaternion.Euler(Xvalue,Yvalue,Zvalue));
 		Destroy(BulletAfterFire,2f);
 		
-		GameObject SparkEffect=Instantiate(BulletEffect,ParticaleEfetPoint.transform.position,Quaternion.Euler(Xvalue,Yvalue,Zvalue))as GameObject;
+		GameObject SparkEffect=Instantiate(BulletEffect,ParticaleEfetPoint.transform.position,Quaternion.Euler(Xvalue,Yvalue,Zvalue));
 		Destroy(SparkEffect,1f);
 		
 	}

@@ -22,7 +22,7 @@ public class HitBody2 : AS_BulletHiter {
 		
 		if(damageManage)
 		{
-			int damnage = (int)((float)bullet.Damage * DamageMult);
+			int damnage = (int)(bullet.Damage * DamageMult);
 			damageManage.ApplyDamage(damnage, bullet.transform.forward * bullet.HitForce, dist,Suffix);
 		}
 		

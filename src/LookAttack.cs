@@ -56,10 +56,10 @@ public class LookAttack : MonoBehaviour {
                 float rotationX = GetRotationPoint.transform.eulerAngles.y;
                 float rotationY = GetRotationPoint.transform.eulerAngles.x;
                 float rotationZ = GetRotationPoint.transform.eulerAngles.z;
-                GameObject GetIntantiateBullet = (GameObject)Instantiate(BulletPrefab, BulletSpawn.transform.position, Quaternion.Euler(rotationY, rotationX, rotationZ));
+                GameObject GetIntantiateBullet = Instantiate(BulletPrefab, BulletSpawn.transform.position, Quaternion.Euler(rotationY, rotationX, rotationZ));
                 Destroy(GetIntantiateBullet, 2.0f);
 
-                GameObject GetInstanceBullet = (GameObject)Instantiate(BulletEffect, ParticaleEfetPoint.transform.position, this.gameObject.transform.rotation);
+                GameObject GetInstanceBullet = Instantiate(BulletEffect, ParticaleEfetPoint.transform.position, this.gameObject.transform.rotation);
                 Destroy(GetInstanceBullet, 1.0f);
             }
 
