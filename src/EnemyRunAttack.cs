@@ -164,7 +164,7 @@ void RayCastActive()//playershottingfollow
 		if(Run)
 		{
 			anim.Play("Run_Rifle");
-			transform.Translate(Vector3.forward*3f*Time.deltaTime);
+			transform.Translate(Vector3.forward*movespeed*Time.deltaTime);
 		}
 
 }
