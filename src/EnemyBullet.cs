@@ -23,9 +23,7 @@ public class EnemyBullet : MonoBehaviour {
 		
 		RaycastHit hit;
 		
-		Vector3 fwd = transform.forward;
-		
-		Ray RayPoint = new Ray (transform.position, fwd);
+		Ray RayPoint = new Ray (transform.position, transform.forward);
 		
 		Debug.DrawRay (transform.position, Vector3.forward * 7);
 		
