@@ -51,16 +51,14 @@ public class LookAttack : MonoBehaviour {
             if (anims["Shot_Rifle"].time > 0.02f && anims["Shot_Rifle"].time < 0.09)
             {
                 GameMangrs.GetComponent<GameManager>().EnemySoundPlay();
-                // rotationX holds the y angle and rotationY the x angle, so Euler(rotationY,
-                // rotationX, z) rebuilds GetRotationPoint's own x, y, z order.
-                float rotationX = GetRotationPoint.transform.eulerAngles.y;
-                float rotationY = GetRotationPoint.transform.eulerAngles.x;
+                float rotationY = GetRotationPoint.transform.eulerAngles.y;
+                float rotationX = GetRotationPoint.transform.eulerAngles.x;
                 float rotationZ = GetRotationPoint.transform.eulerAngles.z;
-                GameObject GetIntantiateBullet = Instantiate(BulletPrefab, BulletSpawn.transform.position, Quaternion.Euler(rotationY, rotationX, rotationZ));
-                Destroy(GetIntantiateBullet, 2.0f);
+                GameObject BulletAfterFire = Instantiate(BulletPrefab, BulletSpawn.transform.position, Quaternion.Euler(rotationX, rotationY, rotationZ));
+                Destroy(BulletAfterFire, 2.0f);
 
-                GameObject GetInstanceBullet = Instantiate(BulletEffect, ParticaleEfetPoint.transform.position, this.gameObject.transform.rotation);
-                Destroy(GetInstanceBullet, 1.0f);
+                GameObject SparkEffect = Instantiate(BulletEffect, ParticaleEfetPoint.transform.position, this.gameObject.transform.rotation);
+                Destroy(SparkEffect, 1.0f);
             }
 
         }
