@@ -9,7 +9,7 @@ public class GameManager : MonoBehaviour {
 	public GameObject PausePanel;	
 	public GameObject LevelCompltePanel;	
 	public GameObject LevelFalled;	
-	private int assingLevel;	
+	private int assignLevel;	
 	public Text ShowTime;
 	
 	private float GameTime;	
@@ -31,7 +31,7 @@ public class GameManager : MonoBehaviour {
 	
 	public AdmobVNTIS_Interstitial admobInter;
 	
-	int addHide=1;
+	int adHide=1;
 	bool completed;
 	
 	
@@ -47,47 +47,47 @@ public class GameManager : MonoBehaviour {
 		EnemysCount=0;	//kiteninthelevel	
 		
 		
-      assingLevel=PlayerPrefs.GetInt("SceneLevel1");	//playerprf
+      assignLevel=PlayerPrefs.GetInt("SceneLevel1");	//playerprf
 		
-		LevelNum.text="Level:"+assingLevel.ToString();	//showlevelnum		
+		LevelNum.text="Level:"+assignLevel.ToString();	//showlevelnum		
 		
-		if(assingLevel==1)
+		if(assignLevel==1)
 		{	GameTime=100;//time
 			TotalEnemys=2;//Enemys
 		}		
-		if(assingLevel==2)
+		if(assignLevel==2)
 		{	GameTime=150;
 			TotalEnemys=3;
 		}		
-		if(assingLevel==3)
+		if(assignLevel==3)
 		{	GameTime=150;
 			TotalEnemys=4;
 		}
-		if(assingLevel==4)
+		if(assignLevel==4)
 		{	GameTime=150;
 			TotalEnemys=5;
 		}		
-		if(assingLevel==5)
+		if(assignLevel==5)
 		{	GameTime=200;
 			TotalEnemys=5;
 		}
-		if(assingLevel==6)
+		if(assignLevel==6)
 		{	GameTime=200;
 			TotalEnemys=5;
 		}			
-		if(assingLevel==7)
+		if(assignLevel==7)
 		{	GameTime=230;
 			TotalEnemys=6;
 		}
-		if(assingLevel==8)
+		if(assignLevel==8)
 		{	GameTime=230;
 			TotalEnemys=7;
 		}
-		if(assingLevel==9)
+		if(assignLevel==9)
 		{	GameTime=300;
 			TotalEnemys=8;
 		}
-		if(assingLevel==10)
+		if(assignLevel==10)
 		{	GameTime=300;
 			TotalEnemys=10;
 		}
@@ -157,11 +157,11 @@ public class GameManager : MonoBehaviour {
 		
 		int Minutes=(int)GameTime/60;//timeaddgame
 		int Sec=(int)GameTime%60;
-		int milisec=(int)(GameTime*100f)%100;
+		int centisec=(int)(GameTime*100f)%100;
 		
 		
 		if(GameTime>0)
-		{	ShowTime.text= string.Format("{0:00}:{1:00}:{2:00}",Minutes,Sec,milisec);		}		
+		{	ShowTime.text= string.Format("{0:00}:{1:00}:{2:00}",Minutes,Sec,centisec);		}		
 		else
 		{	LevelFallied();		}//fall
 		
@@ -269,10 +269,10 @@ public class GameManager : MonoBehaviour {
 		zoomSliderHide.SetActive(false);//slideSet
 		
 		
-		              if(admobInter != null && addHide==1)
+		              if(admobInter != null && adHide==1)
          {
             admobInter.showInterstitial();
-			addHide=2;
+			adHide=2;
         }
 	}//levelFallied
 	
@@ -351,10 +351,10 @@ public class GameManager : MonoBehaviour {
 		zoomSliderHide.SetActive(false);//slidefalse
 		
 		
-		        if( admobInter != null && addHide==1)
+		        if( admobInter != null && adHide==1)
         {
             admobInter.showInterstitial();
-				addHide=2;
+				adHide=2;
         }
 		
 		
