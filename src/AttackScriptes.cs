@@ -19,7 +19,7 @@ public class AttackScriptes : MonoBehaviour {
 
 	private bool Running = true;
 	
-	private float rayLenght = 4;
+	private float rayLength = 4;
 	
 	private Direction dir;
 	private IEnumerator starts;
@@ -60,7 +60,7 @@ public class AttackScriptes : MonoBehaviour {
 			// chase.
 			Ray RayPoint = new Ray (StartRay.transform.position, Vector3.left);
 			RaycastHit hit;
-			if (Physics.Raycast (RayPoint, out hit, rayLenght)) {
+			if (Physics.Raycast (RayPoint, out hit, rayLength)) {
 				if (hit.collider.tag == "Cube") {
 					raycast = false;
 					StopCoroutine (starts);

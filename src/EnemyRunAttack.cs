@@ -8,7 +8,7 @@ public class EnemyRunAttack : MonoBehaviour {
 	bool NotRunning;
     bool NextMove;    
     bool Run;	
-    private float firstobjdistanc;
+    private float firstobjdistance;
     private float secondobjdistance;
     public static Transform Player;
 	float playerDistance;
@@ -24,7 +24,7 @@ public class EnemyRunAttack : MonoBehaviour {
 	bool fireplayer;	
 	public float EnemyDistanceValue;
 	EnemyState EnemyStates;
-	int fireanimtion;
+	int fireanimation;
 	bool EnemyFirePoint;
 	public GameObject GameMangers;	
 	public float FireTime=4;
@@ -172,9 +172,9 @@ void RayCastActive()//playershottingfollow
 	void LookAtFirst()
 	{
 		Player= GameObject.FindGameObjectWithTag("EnemyTag").transform;
-		firstobjdistanc=Vector3.Distance(TargetFirePosition[0].position,transform.position);
+		firstobjdistance=Vector3.Distance(TargetFirePosition[0].position,transform.position);
 		
-		if(firstobjdistanc>1.5)
+		if(firstobjdistance>1.5)
 		{
 		
 		Quaternion rotation=Quaternion.LookRotation (TargetFirePosition[0].position-transform.position);
@@ -183,7 +183,7 @@ void RayCastActive()//playershottingfollow
 		NotRunning=false;
 		
 		}
-		else if(firstobjdistanc<1.5)
+		else if(firstobjdistance<1.5)
 		{
 		
 			NotRunning=true;
@@ -205,11 +205,11 @@ void RayCastActive()//playershottingfollow
 		transform.LookAt(Player);
 		
 		
-		fireanimtion++;
+		fireanimation++;
 		
 		
 		
-		if(fireanimtion<=2)
+		if(fireanimation<=2)
 		{
 			anim["Shot_Rifle"].wrapMode=WrapMode.Loop;
 			anim.Play("Shot_Rifle");
@@ -220,12 +220,12 @@ void RayCastActive()//playershottingfollow
 			
 			StartCoroutine(BulletInstantiate(1f));
 		}
-		else if (fireanimtion>2)
+		else if (fireanimation>2)
 		{	
 			if(EnemyStates==EnemyState.FireDirection1)
 			{
 				EnemyStates=EnemyState.NearPlayer2;
-				fireanimtion=0;
+				fireanimation=0;
 				StartCoroutine(NearPlayerAttack());
 				
 			}
@@ -233,7 +233,7 @@ void RayCastActive()//playershottingfollow
 			else if (EnemyStates==EnemyState.FireDirection2)
 			{
 				EnemyStates=EnemyState.NearPlayer1;
-				fireanimtion=0;
+				fireanimation=0;
 				StartCoroutine(NearPlayerAttack());
 			}
 		}

@@ -22,8 +22,8 @@ public class HitBody2 : AS_BulletHiter {
 		
 		if(damageManage)
 		{
-			int damnage = (int)(bullet.Damage * DamageMult);
-			damageManage.ApplyDamage(damnage, bullet.transform.forward * bullet.HitForce, dist,Suffix);
+			int damage = (int)(bullet.Damage * DamageMult);
+			damageManage.ApplyDamage(damage, bullet.transform.forward * bullet.HitForce, dist,Suffix);
 		}
 		
 		AddAudio(hit.point);
