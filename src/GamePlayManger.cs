@@ -21,7 +21,7 @@ public class GamePlayManger : MonoBehaviour {
 	public Slider slider;
 	public Text SliderValue;
 	int Levels1;
-	int GunSlected;
+	int GunSelected;
 	int Levels2;
 	public GameObject SettingBackBtn;
 
@@ -65,10 +65,10 @@ public class GamePlayManger : MonoBehaviour {
 
 
 	}
-	public void ButtonAction(string A)
+	public void ButtonAction(string action)
 	{
 
-		if (A == "Play") {
+		if (action == "Play") {
 			MainPlayPanel.SetActive(false);
 			SettingPanel.SetActive(false);
 			GunsPanel.SetActive(false);
@@ -90,17 +90,17 @@ public class GamePlayManger : MonoBehaviour {
 
 		}
 
-		if (A == "RateUs") {
+		if (action == "RateUs") {
 
 				Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.app");
 		}
 
-		if (A == "Exit") {
+		if (action == "Exit") {
 
 				Application.Quit();
 		}
 
-		if (A == "Setting") {
+		if (action == "Setting") {
 
 			MainPlayPanel.SetActive(false);
 			SettingPanel.SetActive(true);
@@ -121,7 +121,7 @@ public class GamePlayManger : MonoBehaviour {
 				}
 		}
 		
-		if (A == "Back") {
+		if (action == "Back") {
 
 			MainPlayPanel.SetActive(true);
 			SettingPanel.SetActive(false);
@@ -134,7 +134,7 @@ public class GamePlayManger : MonoBehaviour {
 		}
 
 
-		if (A == "GunPanel") {
+		if (action == "GunPanel") {
 			SettingPanel.SetActive(false);
 			GunSlection(1);
 			GunsPanel.SetActive(true);
@@ -149,7 +149,7 @@ public class GamePlayManger : MonoBehaviour {
 			LevelGunPlayPanel.GetComponent<Image>().enabled = true;
 		}
 		
-		if (A == "Levels") {
+		if (action == "Levels") {
 			
 			MainPlayPanel.SetActive(false);
 			SettingPanel.SetActive(false);
@@ -168,7 +168,7 @@ public class GamePlayManger : MonoBehaviour {
 		}
 		
 		
-		if (A == "Level1") {
+		if (action == "Level1") {
 
 			PlayerPrefs.SetString("LevelActive","Active1");
 			LevelButtons1.SetActive(true);
@@ -177,7 +177,7 @@ public class GamePlayManger : MonoBehaviour {
 			SceneLevelButn[1].interactable =true;
 		}
 		
-		if (A == "Level2") {
+		if (action == "Level2") {
 
 			PlayerPrefs.SetString("LevelActive","Active2");
 			LevelButtons1.SetActive(false);
@@ -192,9 +192,9 @@ public class GamePlayManger : MonoBehaviour {
 
 //-----------------> load scene ------------------->
 
-		if (A == "GamePlayScene") {
+		if (action == "GamePlayScene") {
 
-			PlayerPrefs.SetInt("SlectedGun",GunSlected);
+			PlayerPrefs.SetInt("SlectedGun",GunSelected);
 
 			if(PlayerPrefs.GetString("LevelActive")=="Active1")
 			{
@@ -215,7 +215,7 @@ public class GamePlayManger : MonoBehaviour {
 	public void GunSlection(int Guns)
 	{
 
-		GunSlected = Guns;
+		GunSelected = Guns;
 		if (Guns == 1) 
 		{
 			

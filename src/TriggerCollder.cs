@@ -6,7 +6,7 @@ public class TriggerCollder : MonoBehaviour {
     /// Static, so every instance shares one count; any instance's Start resets it.
     /// </summary>
     public static int countValue;
-    bool value;
+    bool entered;
 
     void Start()
     {
@@ -23,7 +23,7 @@ public class TriggerCollder : MonoBehaviour {
         if(other.gameObject.tag == "Cube" )
         {
             countValue++;
-            value = true;
+            entered = true;
            
         }
     }
